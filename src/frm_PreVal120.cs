@@ -219,7 +219,7 @@ namespace PreValFormato120
 
         private void SetAtrrT(bool Value, object objObjeto, string Property)
         {
-            if (System.Convert.ToBoolean(NewLateBinding.LateGet(objObjeto, null, "InvokeRequired", new object[] { }, null, null, null)))
+            if (InvokeRequired)
             {
                 d2 = new SetValueCallback(SetAtrrT);
                 _ = Invoke(d2, new object[] { Value, RuntimeHelpers.GetObjectValue(objObjeto), Property });
@@ -496,7 +496,7 @@ namespace PreValFormato120
                         if (!ValidaFecha(arrDatos[2], "yyyyMMdd"))
                             Msg("Detalle:Linea:" + System.Convert.ToString(plinea) + ": Fecha:(" + arrDatos[2] + "),NO Valida");
 
-                        if (string.IsNullOrEmpty(strPeriodo.Trim()))
+                        if (!string.IsNullOrEmpty(strPeriodo.Trim()))
                         {
                             if (string.Compare(arrDatos[2].Trim().Substring(0, 6), strPeriodo.Trim()) is not 0)
                                 Msg("Detalle:Linea:" + System.Convert.ToString(plinea) + ": El Año/Mes de Fecha de Transaccion:(" + arrDatos[2] + "),no esta dentro del periodo (" + strPeriodo + ")");
@@ -716,7 +716,7 @@ namespace PreValFormato120
             var zipOutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(pNombreZip));
             zipOutputStream.SetLevel(7);
             var streamObj = File.OpenRead(pNombreFull);
-            var buffer = new byte[(int)(checked(streamObj.Length + 1L))];
+            var buffer = new byte[(int)streamObj.Length];
             _ = streamObj.Read(buffer, 0, buffer.Length);
             var entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(pNombre + ".txt");
             OnlyNombreZIP = Strings.Replace(OnlyNombreZIP, "@dgrs", "/", 1, -1, CompareMethod.Binary);
