@@ -61,6 +61,8 @@ namespace PreValFormato120
     private void OpenFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Abre el archivo basado en el nombre en la caja de dialogo en un Stream
+            if (strm is not null)
+                strm.Close();
             strm = OpenFileDialog1.OpenFile();
             txtpath.Text = OpenFileDialog1.FileName.ToString();
         }
@@ -395,13 +397,14 @@ namespace PreValFormato120
 
             strPath = txtpath.Text;
             DATOS = new StreamReader(Strings.Trim(txtpath.Text));
+            DATOS.Close();
             arrDatos = new string[6];
             CantidadErrores = 0;
             SetText(System.Convert.ToString(intCantLinea), lblTotalR);
 
             strLongFila = Strings.Trim(vLinea[0]);
             strEncabezadoArchivo = vLinea[0];
-            strRnc = strLongFila.Substring(3, 11).Trim();
+            strRnc = Strings.Mid(strLongFila, 4, 11).Trim();
             strTipoIdentif = "01,02,03,04,05,06,07,08,09,10,11,12,13,14,15";
             if (strLongFila.Length != 44)
             {
@@ -498,7 +501,7 @@ namespace PreValFormato120
 
                         if (!string.IsNullOrEmpty(strPeriodo.Trim()))
                         {
-                            if (string.Compare(arrDatos[2].Trim().Substring(0, 6), strPeriodo.Trim()) is not 0)
+                            if (string.Compare(Strings.Left(arrDatos[2].Trim(), 6), strPeriodo.Trim()) is not 0)
                                 Msg("Detalle:Linea:" + System.Convert.ToString(plinea) + ": El Año/Mes de Fecha de Transaccion:(" + arrDatos[2] + "),no esta dentro del periodo (" + strPeriodo + ")");
                         }
 
@@ -875,10 +878,10 @@ namespace PreValFormato120
             return b;
         }
 
-        private bool RazonSocial(int Val)
+        private bool RazonSocial(string Val)
         {
             bool b = true;
-            if (Strings.Len(Val) > 45 & Strings.Len(Val) <= 0)
+            if (Strings.Len(Val) > 45 | Strings.Len(Val) <= 0)
                 b = false;
 
             return b;
@@ -887,7 +890,7 @@ namespace PreValFormato120
         private bool Divisas(int Val)
         {
             bool b = true;
-            if (Val > 11 & Val < 1)
+            if (Val > 11 | Val < 1)
                 b = false;
 
             return b;

@@ -194,7 +194,7 @@ namespace PreValFormato120.Tests
             Assert.StartsWith("El Archivo Contiene Errores\r\n", texto);
             Assert.Contains("Error(es): 2\r\n" + errores.Trim(), texto);
 
-            Verify(new[] { "120" + Rnc });
+            Verify(new string[0]);
             Assert.Contains("\r\nError procesando información: ", File.ReadAllText(informe));
         }
 
@@ -283,9 +283,11 @@ namespace PreValFormato120.Tests
         public void DetailOutsideDeclaredPeriod_IsReported()
         {
             var fuera = DateTime.Now.AddMonths(-2).ToString("yyyyMM") + "15";
-            var errores = Verify(new[] { Header(Rnc, Periodo, "000000000001", "000001000.00"), Detalle(Rnc, '1', fuera, "000001000.00") });
+            var errores = Verify(new[] { Header(Rnc, Periodo, "000000000002", "000002000.00"), Detalle(Rnc, '1', fuera, "000001000.00"), Detalle(Rnc, '1', "        ", "000001000.00") });
 
-            Assert.Equal("1. Detalle:Linea:1: El Año/Mes de Fecha de Transaccion:(" + fuera + "),no esta dentro del periodo (" + Periodo + ")\r\n", errores);
+            Assert.Equal("1. Detalle:Linea:1: El Año/Mes de Fecha de Transaccion:(" + fuera + "),no esta dentro del periodo (" + Periodo + ")\r\n"
+                + "2. Detalle:Linea:2: Fecha:(        ),NO Valida\r\n"
+                + "3. Detalle:Linea:2: El Año/Mes de Fecha de Transaccion:(        ),no esta dentro del periodo (" + Periodo + ")\r\n", errores);
         }
 
         [Fact]
