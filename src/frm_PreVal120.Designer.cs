@@ -9,7 +9,7 @@ namespace PreValFormato120
     {
         public frm_PreVal120()
         {
-            FormClosing += new System.Windows.Forms.FormClosingEventHandler(frm_Verified_FormClosing);
+            FormClosing += new System.Windows.Forms.FormClosingEventHandler(frm_PreVal120_FormClosing);
             Load += new System.EventHandler(frm_PreVal120_Load);
             _Msg = new global::System.Text.StringBuilder();
             CantidadErrores = 0;
@@ -571,7 +571,7 @@ namespace PreValFormato120
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                System.EventHandler value_Click = Label10_Click;
+                System.EventHandler value_Click = lblVersion_Click;
                 if (_lblVersion != null)
                 {
                     _lblVersion.Click -= value_Click;

@@ -39,7 +39,7 @@ namespace PreValFormato120
 
         private string strError;
 
-        private Thread y;
+        private Thread thVerificacion;
 
         // Delegate
         public delegate void SetTextCallback(string text, object objObjeto);
@@ -93,7 +93,7 @@ namespace PreValFormato120
                 SetAtrrT(true, btnVerified, "Enabled");
                 SetAtrrT(false, btnCancel, "Enabled");
 
-                y = null;
+                thVerificacion = null;
                 d = null;
                 if (strm is not null)
                     strm.Close();
@@ -191,10 +191,10 @@ namespace PreValFormato120
 
             intFormato = System.Convert.ToInt32(Strings.Mid(Strings.Trim(cbFormato.Text), 1, 3));
 
-            if (y is null)
+            if (thVerificacion is null)
             {
-                y = new Thread(new ThreadStart(Verified_Data));
-                y.Start();
+                thVerificacion = new Thread(new ThreadStart(Verified_Data));
+                thVerificacion.Start();
             }
         }
 
@@ -202,9 +202,9 @@ namespace PreValFormato120
         {
             try
             {
-                if (y is not null)
-                    y.Abort();
-                y = null;
+                if (thVerificacion is not null)
+                    thVerificacion.Abort();
+                thVerificacion = null;
                 d = null;
                 d2 = null;
                 if (strm is not null)
@@ -270,7 +270,7 @@ namespace PreValFormato120
     private static string Encrypt(string strText)
         {
             byte[] byKey = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
-            string Encrypt = default;
+            string strEncrypt = default;
 
             try
             {
@@ -283,24 +283,24 @@ namespace PreValFormato120
                 var inputByteArray = System.Text.Encoding.UTF8.GetBytes(strText);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
-                Encrypt = System.Convert.ToBase64String(ms.ToArray());
+                strEncrypt = System.Convert.ToBase64String(ms.ToArray());
 
-                Encrypt = Strings.Replace(Encrypt, "/", "@dgrs", 1, -1, CompareMethod.Binary);
-                Encrypt = Strings.Replace(Encrypt, @"\", "@dgls", 1, -1, CompareMethod.Binary);
-                Encrypt = Strings.Replace(Encrypt, @":", "@dgpu", 1, -1, CompareMethod.Binary);
-                Encrypt = Strings.Replace(Encrypt, @"*", "@dga", 1, -1, CompareMethod.Binary);
-                Encrypt = Strings.Replace(Encrypt, @"?", "@dgq", 1, -1, CompareMethod.Binary);
-                Encrypt = Strings.Replace(Encrypt, @"""", "@dgc", 1, -1, CompareMethod.Binary);
-                Encrypt = Strings.Replace(Encrypt, @"<", "@dgma", 1, -1, CompareMethod.Binary);
-                Encrypt = Strings.Replace(Encrypt, @">", "@dgme", 1, -1, CompareMethod.Binary);
-                Encrypt = Strings.Replace(Encrypt, @"|", "@dgpi", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, "/", "@dgrs", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, @"\", "@dgls", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, @":", "@dgpu", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, @"*", "@dga", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, @"?", "@dgq", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, @"""", "@dgc", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, @"<", "@dgma", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, @">", "@dgme", 1, -1, CompareMethod.Binary);
+                strEncrypt = Strings.Replace(strEncrypt, @"|", "@dgpi", 1, -1, CompareMethod.Binary);
             }
             catch (Exception ex)
             {
-                Encrypt = ex.Message;
+                strEncrypt = ex.Message;
             }
 
-            return Encrypt;
+            return strEncrypt;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -370,7 +370,7 @@ namespace PreValFormato120
             string strLongFila;
             long intCantreg;
             string strCodInfo;
-            string strTipoIdentificacion;
+            string strRncArchivo;
             string strPeriodo;
             string strCantReg;
             long intCantRegistros;
@@ -413,7 +413,7 @@ namespace PreValFormato120
             else
             {
                 strCodInfo = strLongFila.Substring(0, 3);
-                strTipoIdentificacion = strLongFila.Substring(3, 11);
+                strRncArchivo = strLongFila.Substring(3, 11);
                 strPeriodo = strLongFila.Substring(14, 6);
                 strCantReg = strLongFila.Substring(20, 12);
                 strTotalImpuesto = strLongFila.Substring(32, 12);
@@ -424,11 +424,11 @@ namespace PreValFormato120
                     return;
                 }
 
-                if (!RncValido(strTipoIdentificacion))
-                    Msg("Encabezado:RNC/Cedula:(" + strTipoIdentificacion + "),  NO es valido");
+                if (!RncValido(strRncArchivo))
+                    Msg("Encabezado:RNC/Cedula:(" + strRncArchivo + "),  NO es valido");
 
-                if (string.Compare(Strings.Trim(strTipoIdentificacion), RncCedula) is not 0)
-                    Msg("Encabezado:RNC/Cedula:(" + strTipoIdentificacion + "), NO Coincide con el Usuario digitado");
+                if (string.Compare(Strings.Trim(strRncArchivo), RncCedula) is not 0)
+                    Msg("Encabezado:RNC/Cedula:(" + strRncArchivo + "), NO Coincide con el Usuario digitado");
 
                 if (!ValidaFecha(strPeriodo, "yyyyMM"))
                     Msg("Encabezado:Periodo:(" + strPeriodo + "), NO es valido");
@@ -661,7 +661,7 @@ namespace PreValFormato120
             return true;
         }
 
-        private void frm_Verified_FormClosing(object sender, FormClosingEventArgs e)
+        private void frm_PreVal120_FormClosing(object sender, FormClosingEventArgs e)
         {
             Cerrar_Thread();
         }
@@ -919,7 +919,7 @@ namespace PreValFormato120
         {
         }
 
-        private void Label10_Click(object sender, EventArgs e)
+        private void lblVersion_Click(object sender, EventArgs e)
         {
         }
 

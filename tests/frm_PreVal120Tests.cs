@@ -82,7 +82,7 @@ namespace PreValFormato120.Tests
             form.txtPeriodo.Text = periodo ?? Periodo;
             form.txtpath.Text = path;
             form.btnVerified.PerformClick();
-            return (Thread)Field("y");
+            return (Thread)Field("thVerificacion");
         }
 
         // Verifies the lines and pumps messages until the thread ends; returns the listed faults
@@ -211,7 +211,7 @@ namespace PreValFormato120.Tests
 
             while (thread.IsAlive) // the window goes on pumping: the thread takes the abort once its pending call is served
                 Application.DoEvents();
-            Assert.Null(Field("y"));
+            Assert.Null(Field("thVerificacion"));
             Assert.Equal("Proceso Cancelado", form.lblRegAct.Text);
             Assert.True(form.txtRnc.Enabled && form.txtPeriodo.Enabled && form.txtOpenDialog.Enabled && form.btnVerified.Enabled);
             Assert.False(form.btnCancel.Enabled);
