@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -64,7 +63,7 @@ namespace PreValFormato120
             if (strm is not null)
                 strm.Close();
             strm = OpenFileDialog1.OpenFile();
-            txtpath.Text = OpenFileDialog1.FileName.ToString();
+            txtpath.Text = OpenFileDialog1.FileName;
         }
 
         private void Verified_Data()
@@ -224,7 +223,7 @@ namespace PreValFormato120
             if (InvokeRequired)
             {
                 d2 = new SetValueCallback(SetAtrrT);
-                _ = Invoke(d2, new object[] { Value, RuntimeHelpers.GetObjectValue(objObjeto), Property });
+                _ = Invoke(d2, new object[] { Value, objObjeto, Property });
             }
             else if (string.Compare(Property, "Enabled") is 0)
             {
@@ -241,7 +240,7 @@ namespace PreValFormato120
             if (System.Convert.ToBoolean(NewLateBinding.LateGet(objObjeto, null, "InvokeRequired", new object[] { }, null, null, null)))
             {
                 d = new SetTextCallback(SetText);
-                _ = Invoke(d, new object[] { text, RuntimeHelpers.GetObjectValue(objObjeto) });
+                _ = Invoke(d, new object[] { text, objObjeto });
             }
             else if (string.Compare(objObjeto.GetType().Name, "Label") is 0)
             {
@@ -321,7 +320,7 @@ namespace PreValFormato120
             string st = "";
             bool bolResp = true;
 
-            SetText(System.Convert.ToString(0), lblErrores);
+            SetText("0", lblErrores);
             if (string.IsNullOrEmpty(txtRnc.Text.Trim()))
             {
                 _ = Interaction.MsgBox("Debe digitar el Rnc/Cédula", MsgBoxStyle.Exclamation, modGeneral.strNombreProject);
@@ -363,10 +362,8 @@ namespace PreValFormato120
 
         private void Valida_120(string RncCedula, string Periodo, ref int IntCantErr)
         {
-            var strLinea = new StringBuilder();
             string[] vLinea;
             int intCantLinea = 0; // Se utiliza para validar la cantidad de registros que tiene el archivo
-            string strRazonSocial = "";
             string strLongFila;
             long intCantreg;
             string strCodInfo;
@@ -377,18 +374,14 @@ namespace PreValFormato120
             string strTotalImpuesto;
             string strR = "";
             string[] arrDatos;
-            string strRespuesta = "";
             StreamReader DATOS;
 
             strPath = "";
-            strLinea = new StringBuilder();
             plinea = 0.0;
             double dTotalImpuesto;
-            string strTipoIdentif;
             double vTotalRet = 0.0;
 
             vLinea = File.ReadAllLines(Strings.Trim(txtpath.Text));
-            intCantLinea = 0;
             foreach (var vLinea1 in vLinea)
             {
                 if (!string.IsNullOrEmpty(vLinea1.Trim()))
@@ -405,7 +398,6 @@ namespace PreValFormato120
             strLongFila = Strings.Trim(vLinea[0]);
             strEncabezadoArchivo = vLinea[0];
             strRnc = Strings.Mid(strLongFila, 4, 11).Trim();
-            strTipoIdentif = "01,02,03,04,05,06,07,08,09,10,11,12,13,14,15";
             if (strLongFila.Length != 44)
             {
                 Msg("Encabezado:La Longitud del encabezado :(" + System.Convert.ToString(strLongFila.Length) + "), Debe Tener 44 caracteres ");
@@ -436,7 +428,7 @@ namespace PreValFormato120
                 if (!NumeroValido(strCantReg, 12))
                     Msg("Encabezado:Cantidad Registros:(" + strCantReg + "), NO es un numero valido");
 
-                if (!NumeroValido(System.Convert.ToString(strTotalImpuesto), 12))
+                if (!NumeroValido(strTotalImpuesto, 12))
                     Msg("Encabezado:Total Impuesto:(" + strTotalImpuesto + "), NO es un numero valido");
 
                 if (string.Compare(strPeriodo, Periodo) is not 0)
@@ -521,7 +513,6 @@ namespace PreValFormato120
                 if (intCantRegistros != intCantreg)
                     Msg("Encabezado:Cantidad de Registros en el Archivo:(" + strCantReg + "), NO Coincide con la Cantidad Calculada:(" + System.Convert.ToString(plinea) + ").");
 
-                dTotalImpuesto = 0.0;
                 dTotalImpuesto = Math.Round(System.Convert.ToDouble(strTotalImpuesto), 2);
                 vTotalRet = Math.Round(vTotalRet, 2);
                 if (dTotalImpuesto != vTotalRet)
